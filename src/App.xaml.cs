@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace MyTVWindows
+{
+    public partial class App : Application
+    {
+    }
+}
