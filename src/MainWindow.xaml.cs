@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Net.Http;
 using System.Windows;
@@ -18,6 +19,7 @@ namespace MyTVWindows
         private LibVLC _libVLC;
         private LibVLCSharp.Shared.MediaPlayer _mediaPlayer;
         private HttpClient _httpClient = new HttpClient();
+        private string? _serverUrl = ConfigurationManager.AppSettings["ServerUrl"];
         private DispatcherTimer _adTimer;
         
         private List<Category> _categories = new List<Category>();
@@ -145,7 +147,7 @@ namespace MyTVWindows
         {
             try
             {
-                var response = await _httpClient.GetStringAsync("http://203.0.113.10/mytv/api.php?action=get_all");
+                var response = await _httpClient.GetStringAsync($"{_serverUrl}api.php?action=get_all");
                 var data = JsonConvert.DeserializeObject<ApiResponse>(response);
                 _categories = data.categories;
                 _channels = data.channels;
@@ -307,7 +309,7 @@ namespace MyTVWindows
             try 
             {
                  
-                string jsonUrl = $"http://tvservice.example/mytv/247/{seriesId}.json";
+                string jsonUrl = $"{_serverUrl}247/{seriesId}.json";
                 var response = await _httpClient.GetStringAsync(jsonUrl);
                 var data = JsonConvert.DeserializeObject<SimulatedData>(response);
                 
@@ -647,7 +649,7 @@ namespace MyTVWindows
             {
                 try
                 {
-                    var adJson = await _httpClient.GetStringAsync("http://tvservice.example/mytv/ad.php");
+                    var adJson = await _httpClient.GetStringAsync($"{_serverUrl}ad.php");
                     var adObj = Newtonsoft.Json.Linq.JObject.Parse(adJson);
                     var adUrl = adObj["ad_url"]?.ToString();
                     
