@@ -95,6 +95,7 @@ namespace MyTVWindows
         
         private void StatsTimer_Tick(object sender, EventArgs e)
         {
+            TxtTime.Text = DateTime.Now.ToString("HH:mm");
             if (_mediaPlayer != null && _mediaPlayer.Media != null && TopOverlays.Visibility == Visibility.Visible && InfoBanner.Visibility == Visibility.Visible)
             {
                 float mbps = (_mediaPlayer.Media.Statistics.InputBitrate * 8f) / 1000000f;
