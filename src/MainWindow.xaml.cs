@@ -96,9 +96,10 @@ namespace MyTVWindows
         private void StatsTimer_Tick(object sender, EventArgs e)
         {
             TxtTime.Text = DateTime.Now.ToString("HH:mm");
-            if (_mediaPlayer != null && _mediaPlayer.Media != null && TopOverlays.Visibility == Visibility.Visible && InfoBanner.Visibility == Visibility.Visible)
+            using var media = _mediaPlayer?.Media;
+            if (media != null && TopOverlays.Visibility == Visibility.Visible && InfoBanner.Visibility == Visibility.Visible)
             {
-                float mbps = (_mediaPlayer.Media.Statistics.InputBitrate * 8f) / 1000000f;
+                float mbps = media.Statistics.InputBitrate * 8f;
                 BannerMbps.Text = $"{mbps:0.00} Mbps";
             }
         }
@@ -235,7 +236,7 @@ namespace MyTVWindows
                 
                  
                 int currentIndex = activeList.IndexOf(current);
-                if (currentIndex == -1) currentIndex = _channels.IndexOf(current);
+                if (currentIndex == -1) { activeList = _channels; currentIndex = activeList.IndexOf(current); }
                 
                 if (currentIndex != -1)
                 {
@@ -300,7 +301,7 @@ namespace MyTVWindows
             }
             else 
             {
-                var media = new Media(_libVLC, new Uri(url));
+                using var media = new Media(_libVLC, new Uri(url));
                 _mediaPlayer.Play(media);
             }
         }
@@ -341,7 +342,7 @@ namespace MyTVWindows
                 if (playingEp != null)
                 {
                     await Task.Delay(100);
-                    var media = new Media(_libVLC, new Uri(playingEp.url));
+                    using var media = new Media(_libVLC, new Uri(playingEp.url));
                      
                     
                      
@@ -352,7 +353,7 @@ namespace MyTVWindows
             }
             catch (Exception ex)
             {
-                Console.WriteLine("Simulated Error: " + ex.Message);
+                MessageBox.Show("Simulated Error: " + ex.Message);
             }
         }
 
