@@ -170,7 +170,7 @@ namespace MyTVWindows
                             var item = ChannelsList.ItemContainerGenerator.ContainerFromIndex(0) as ListBoxItem;
                             if (item != null) item.Focus();
                         }
-                    }), System.Windows.Threading.DispatcherPriority.Loaded);
+                    }), DispatcherPriority.Loaded);
                 }
             }
             catch (Exception ex)
